@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace MAC
+{
+    public class encodeer
+    {   
+        static void Main(string[] args)
+        {
+            if (args.Length < 2) {
+                return;
+            }
+
+            string enprypted;
+            string plainText = args[0];
+            string MAC_address = args[1]; // MAC address
+            DateTime diskWriteTime = DateTime.Now;
+            string s_diskWriteTime = diskWriteTime.ToString();
+            string Code = MAC_address + "\r\n" + plainText + "\r\n" + s_diskWriteTime;
+            enprypted = enprypt(Code, "YOUR_ENCRYPTION_KEY");
+            File.WriteAllText("SOLVEVIK.txt", enprypted);
+        }
+        public static string enprypt(string plainText, string key)
+        {
+            RijndaelManaged rijndael = new RijndaelManaged();
+            MD5CryptoServiceProvider md5Provider = new MD5CryptoServiceProvider();
+            byte[] originalBytes = Encoding.Unicode.GetBytes(plainText);
+            byte[] keyBytes = md5Provider.ComputeHash(Encoding.Unicode.GetBytes(key));
+            byte[] vectors = md5Provider.ComputeHash(Encoding.Unicode.GetBytes("SOLVEVIK"));
+            ICryptoTransform transform = rijndael.CreateEncryptor(keyBytes, vectors);
+            byte[] encodedBytes = transform.TransformFinalBlock(originalBytes, 0, originalBytes.Length);
+            return Convert.ToBase64String(encodedBytes);
+        }
+    }
+}
