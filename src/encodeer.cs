@@ -13,16 +13,16 @@ namespace MAC
                 return;
             }
 
-            string enprypted;
+            string encrypted;
             string plainText = args[0];
             string MAC_address = args[1]; // MAC address
             DateTime diskWriteTime = DateTime.Now;
             string s_diskWriteTime = diskWriteTime.ToString();
             string Code = MAC_address + "\r\n" + plainText + "\r\n" + s_diskWriteTime;
-            enprypted = enprypt(Code, "YOUR_ENCRYPTION_KEY");
-            File.WriteAllText("SOLVEVIK.txt", enprypted);
+            encrypted = encrypt(Code, "YOUR_ENCRYPTION_KEY");
+            File.WriteAllText("SOLVEVIK.txt", encrypted);
         }
-        public static string enprypt(string plainText, string key)
+        public static string encrypt(string plainText, string key)
         {
             RijndaelManaged rijndael = new RijndaelManaged();
             MD5CryptoServiceProvider md5Provider = new MD5CryptoServiceProvider();
