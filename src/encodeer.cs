@@ -14,11 +14,11 @@ namespace MAC
             }
 
             string encrypted;
-            string plainText = args[0];
+            string name = args[0];
             string MAC_address = args[1]; // MAC address
             DateTime diskWriteTime = DateTime.Now;
             string s_diskWriteTime = diskWriteTime.ToString();
-            string Code = MAC_address + "\r\n" + plainText + "\r\n" + s_diskWriteTime;
+            string Code = MAC_address + "\r\n" + name + "\r\n" + s_diskWriteTime;
             encrypted = encrypt(Code, "YOUR_ENCRYPTION_KEY");
             File.WriteAllText("SOLVEVIK.txt", encrypted);
         }
@@ -28,8 +28,8 @@ namespace MAC
             MD5CryptoServiceProvider md5Provider = new MD5CryptoServiceProvider();
             byte[] originalBytes = Encoding.Unicode.GetBytes(plainText);
             byte[] keyBytes = md5Provider.ComputeHash(Encoding.Unicode.GetBytes(key));
-            byte[] vectors = md5Provider.ComputeHash(Encoding.Unicode.GetBytes("SOLVEVIK"));
-            ICryptoTransform transform = rijndael.CreateEncryptor(keyBytes, vectors);
+            byte[] iv = md5Provider.ComputeHash(Encoding.Unicode.GetBytes("SOLVEVIK"));
+            ICryptoTransform transform = rijndael.CreateEncryptor(keyBytes, iv);
             byte[] encodedBytes = transform.TransformFinalBlock(originalBytes, 0, originalBytes.Length);
             return Convert.ToBase64String(encodedBytes);
         }
