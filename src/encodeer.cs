@@ -16,9 +16,7 @@ namespace MAC
             string encrypted;
             string name = args[0];
             string MAC_address = args[1]; // MAC address
-            DateTime diskWriteTime = DateTime.Now;
-            string s_diskWriteTime = diskWriteTime.ToString();
-            string Code = MAC_address + "\r\n" + name + "\r\n" + s_diskWriteTime;
+            string Code = MAC_address + "\r\n" + name + "\r\n" + DateTime.Now.ToString();
             encrypted = encrypt(Code, "YOUR_ENCRYPTION_KEY");
             File.WriteAllText("SOLVEVIK.txt", encrypted);
         }
